@@ -28,6 +28,11 @@ static int plugged(void)
   return 1;
 }
 
+static int is_open(int icdev)
+{
+  return open_handle != 0 && icdev == open_handle;
+}
+
 int uhf_connect(short port, int baud)
 {
   if (!plugged())
@@ -38,7 +43,7 @@ int uhf_connect(short port, int baud)
 
 int uhf_disconnect(int icdev)
 {
-  if (open_handle == 0 || icdev != open_handle || !plugged())
+  if (!is_open(icdev) || !plugged())
     return 1;
   open_handle = 0;
   return 0;
@@ -46,7 +51,7 @@ int uhf_disconnect(int icdev)
 
 int uhf_commandlink(int icdev, unsigned char slen, unsigned char *sbuff, unsigned char *rlen, unsigned char *rbuff)
 {
-  if (open_handle == 0 || icdev != open_handle || !plugged() || slen != 3 || sbuff[0] != 2 || sbuff[1] != 2)
+  if (!is_open(icdev) || !plugged() || slen != 3 || sbuff[0] != 2 || sbuff[1] != 2)
     return 1;
   if (sbuff[2] == 0xA1)
   {
@@ -83,7 +88,7 @@ int uhf_inventory(int icdev, int *tagCount, int *datalen, unsigned char *pDataR)
   nanosleep(&round, NULL);
   tagCount[0] = 0;
   datalen[0] = 0;
-  if (open_handle == 0 || icdev != open_handle || !(field = open_field()))
+  if (!is_open(icdev) || !(field = open_field()))
     return 1;
   while (fgets(line, sizeof line, field))
   {
