@@ -214,7 +214,7 @@ namespace RFID_reader
                 this.listView1.Items.Add(new ListViewItem(new string[3]
                 {
                   (FormTest.gTagCount + 1).ToString(),
-                  Encoding.Default.GetString(FormTest.gTagData[FormTest.gTagCount].EPC),
+                  BitConverter.ToString(FormTest.gTagData[FormTest.gTagCount].EPC, 0, num1).Replace("-", ""),
                   FormTest.gTagData[FormTest.gTagCount].count.ToString()
                 }));
                 ++FormTest.gTagCount;
@@ -236,7 +236,7 @@ namespace RFID_reader
               this.listView1.Items.Add(new ListViewItem(new string[3]
               {
                 (index2 + 1).ToString(),
-                Encoding.Default.GetString(FormTest.gTagData[index2].EPC),
+                BitConverter.ToString(FormTest.gTagData[index2].EPC, 0, num).Replace("-", ""),
                 FormTest.gTagData[index2].count.ToString()
               }));
               ++FormTest.gTagCount;

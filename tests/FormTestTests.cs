@@ -48,7 +48,7 @@ namespace RFID_reader.Tests
 
     private string Cell(int row, int column)
     {
-      return this.Rows[row].SubItems[column].Text.TrimEnd('\0');
+      return this.Rows[row].SubItems[column].Text;
     }
 
     private static void WaitFor(Func<bool> done)

@@ -1,6 +1,6 @@
 /* Stand-in for the UHF RFID reader's vendor library E7umf.DLL: no reader is attached here.
    The reader's field is the text file named by the environment variable E7UMF_TAGS, one tag a
-   line: its EPC as text, then optionally a space and how many times one round reads it (default 1).
+   line: its EPC in hex, then optionally a space and how many times one round reads it (default 1).
    The reader counts as plugged in while that file exists. */
 #include <stdio.h>
 #include <stdlib.h>
@@ -93,8 +93,9 @@ int uhf_inventory(int icdev, int *tagCount, int *datalen, unsigned char *pDataR)
   while (fgets(line, sizeof line, field))
   {
     /* Each record: EPC length + 1, reads this round, the EPC bytes. */
-    int len = (int) strcspn(line, " \r\n");
-    int reads = line[len] == ' ' ? atoi(line + len + 1) : 1;
+    int digits = (int) strcspn(line, " \r\n");
+    int reads = line[digits] == ' ' ? atoi(line + digits + 1) : 1;
+    int len = digits / 2, i;
     if (len == 0)
       continue;
     if (len > 62)
@@ -103,7 +104,8 @@ int uhf_inventory(int icdev, int *tagCount, int *datalen, unsigned char *pDataR)
       break;
     pDataR[pos] = (unsigned char) (len + 1);
     pDataR[pos + 1] = (unsigned char) reads;
-    memcpy(pDataR + pos + 2, line, len);
+    for (i = 0; i < len; ++i)
+      sscanf(line + 2 * i, "%2hhx", pDataR + pos + 2 + i);
     pos += len + 2;
     ++count;
   }
