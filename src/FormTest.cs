@@ -107,11 +107,12 @@ namespace RFID_reader
       {
         if (this.btn_Flag)
         {
-          // Clearing IsInventorying first makes InventoryThread leave its loop instead of polling
-          // a handle that is being closed.
+          // Clearing IsInventorying first and waiting for InventoryThread to leave its loop keeps
+          // it from polling a handle that is being closed.
           if (FormTest.IsInventorying)
           {
             FormTest.IsInventorying = false;
+            this.inventoryThread.Join();
             this.uiLabel2.Text = "Stop read tag.";
             this.uiButton5.FillColor = Color.CornflowerBlue;
             this.uiButton5.Text = "Read Tag";
@@ -160,7 +161,7 @@ namespace RFID_reader
               FormTest.gTagData[index].EPC = new byte[64];
               FormTest.gTagData[index].count = 0;
             }
-            this.listView1.Items.Clear();
+            this.BeginInvoke(new MethodInvoker(this.listView1.Items.Clear));
           }
           if (FormTest.gTagCount > 0)
           {
@@ -202,8 +203,8 @@ namespace RFID_reader
                 local.count = (int) local.count + (int) pDataR[index1 + 1];
                 index1 += num1 + 2;
                 // The list row index equals the gTagData slot, because rows are added in slot
-                // order and both are cleared together.
-                this.listView1.Items[num2].SubItems[2].Text = FormTest.gTagData[num2].count.ToString();
+                // order and both are cleared together. The list is only changed on the form's thread.
+                this.BeginInvoke(new Action<int, string>((row, count) => this.listView1.Items[row].SubItems[2].Text = count), num2, FormTest.gTagData[num2].count.ToString());
               }
               else
               {
@@ -211,7 +212,7 @@ namespace RFID_reader
                 for (int index4 = 0; index4 < num1; ++index4)
                   FormTest.gTagData[FormTest.gTagCount].EPC[index4] = pDataR[index1 + 2 + index4];
                 index1 += num1 + 2;
-                this.listView1.Items.Add(new ListViewItem(new string[3]
+                this.BeginInvoke(new Func<ListViewItem, ListViewItem>(this.listView1.Items.Add), new ListViewItem(new string[3]
                 {
                   (FormTest.gTagCount + 1).ToString(),
                   BitConverter.ToString(FormTest.gTagData[FormTest.gTagCount].EPC, 0, num1).Replace("-", ""),
@@ -233,7 +234,7 @@ namespace RFID_reader
               for (int index3 = 0; index3 < num; ++index3)
                 FormTest.gTagData[index2].EPC[index3] = pDataR[index1 + 2 + index3];
               index1 += num + 2;
-              this.listView1.Items.Add(new ListViewItem(new string[3]
+              this.BeginInvoke(new Func<ListViewItem, ListViewItem>(this.listView1.Items.Add), new ListViewItem(new string[3]
               {
                 (index2 + 1).ToString(),
                 BitConverter.ToString(FormTest.gTagData[index2].EPC, 0, num).Replace("-", ""),
@@ -258,6 +259,7 @@ namespace RFID_reader
         if (FormTest.IsInventorying)
         {
           FormTest.IsInventorying = false;
+          this.inventoryThread.Join();
           this.uiLabel2.Text = "Stop read tag.";
           this.uiButton5.FillColor = Color.CornflowerBlue;
           this.uiButton5.Text = "Read Tag";
@@ -278,9 +280,11 @@ namespace RFID_reader
           this.uiButton5.FillColor = Color.Red;
           this.uiButton5.Text = "Stop Read Tag";
           btnTest.Text = "test1";
-          // A new thread is started each time. It runs until IsInventorying is cleared.
-          Thread thread = new Thread(new ThreadStart(this.InventoryThread));
-          thread.Start();
+          // A new background thread is started each time, so it doesn't keep the program open. It
+          // runs until IsInventorying is cleared, and Stop and Disconnect wait for it to end.
+          this.inventoryThread = new Thread(new ThreadStart(this.InventoryThread));
+          this.inventoryThread.IsBackground = true;
+          this.inventoryThread.Start();
         }
       }
     }
@@ -475,6 +479,7 @@ namespace RFID_reader
     public static bool IsInventorying = false;
     public static int gTagCount = 0;
     private bool btn_Flag;
+    private Thread inventoryThread;
     private System.ComponentModel.IContainer components = (System.ComponentModel.IContainer) null;
     private Panel panelReadMain;
     private Sunny.UI.UIPanel uiPanel2;

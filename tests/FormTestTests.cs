@@ -15,12 +15,13 @@ namespace RFID_reader.Tests
     {
       // The reader's stand-in reads its field from this file, and is plugged in while it exists.
       Environment.SetEnvironmentVariable("E7UMF_TAGS", this.tags);
+      Control.CheckForIllegalCrossThreadCalls = true;
       this.main.Show();
     }
 
     public void Dispose()
     {
-      // The inventory thread is a foreground thread: it must end before the form goes.
+      // The inventory thread must end before the reader closes and the form goes.
       FormTest.IsInventorying = false;
       Thread.Sleep(300);
       File.WriteAllText(this.tags, "");
@@ -54,7 +55,10 @@ namespace RFID_reader.Tests
     private static void WaitFor(Func<bool> done)
     {
       for (int i = 0; i < 100 && !done(); ++i)
+      {
         Thread.Sleep(50);
+        Application.DoEvents();
+      }
       Assert.True(done());
     }
 
@@ -120,7 +124,10 @@ namespace RFID_reader.Tests
       this.Click("uiButton5");
       Assert.Equal("Stop read tag.", this.Find("uiLabel2").Text);
       Assert.Equal("Read Tag", this.Find("uiButton5").Text);
+      int reads = FormTest.gTagData[0].count;
       Thread.Sleep(300);
+      Application.DoEvents();
+      Assert.Equal(reads, FormTest.gTagData[0].count);
       Assert.Equal(3 * int.Parse(this.Cell(0, 2)), int.Parse(this.Cell(1, 2)));
     }
 
@@ -133,12 +140,16 @@ namespace RFID_reader.Tests
       this.Click("FormTestBtn");
       Assert.Equal("Read Tag", this.Find("uiButton5").Text);
       Assert.Equal("No Device Connected", this.Find("label1").Text);
+      int reads = FormTest.gTagData[0].count;
       Thread.Sleep(300);
+      Application.DoEvents();
+      Assert.Equal(reads, FormTest.gTagData[0].count);
       string count = this.Cell(0, 2);
 
       // A loop still running would read through the new connection's handle.
       this.Connect("E2000001\n");
       Thread.Sleep(300);
+      Application.DoEvents();
       Assert.Equal(count, this.Cell(0, 2));
     }
   }

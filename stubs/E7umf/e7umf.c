@@ -85,11 +85,13 @@ int uhf_inventory(int icdev, int *tagCount, int *datalen, unsigned char *pDataR)
   char line[256];
   int count = 0, pos = 0;
   FILE *field;
-  nanosleep(&round, NULL);
   tagCount[0] = 0;
   datalen[0] = 0;
   if (!is_open(icdev) || !(field = open_field()))
+  {
+    nanosleep(&round, NULL);
     return 1;
+  }
   while (fgets(line, sizeof line, field))
   {
     /* Each record: EPC length + 1, reads this round, the EPC bytes. */
@@ -110,6 +112,8 @@ int uhf_inventory(int icdev, int *tagCount, int *datalen, unsigned char *pDataR)
     ++count;
   }
   fclose(field);
+  /* The round takes its time after the field was read, as a reader's does once it has begun. */
+  nanosleep(&round, NULL);
   tagCount[0] = count;
   datalen[0] = pos;
   return 0;
