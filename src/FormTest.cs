@@ -72,9 +72,14 @@ namespace RFID_reader
           byte[] pDataR = new byte[64];
           byte[] rlen = new byte[2];
           byte[] sbuff = new byte[3]{ (byte) 2, (byte) 2, (byte) 161 };
-          // A nonzero status ends the handler before the label and button are updated.
+          // A nonzero status closes the reader again and ends the handler before the label and
+          // button are updated.
           if (FormTest.uhf_commandlink(FormUHF.deviceHandle, (byte) 3, sbuff, rlen, pDataR) != 0)
+          {
+            FormTest.uhf_disconnect(FormUHF.deviceHandle);
+            FormUHF.deviceHandle = -1;
             return;
+          }
           int index1;
           // The first reply has pDataR[0] - 3 payload bytes starting at offset 4. A space and "("
           // are appended after them.
@@ -88,7 +93,11 @@ namespace RFID_reader
           sbuff[1] = (byte) 2;
           sbuff[2] = (byte) 164;
           if (FormTest.uhf_commandlink(FormUHF.deviceHandle, (byte) 3, sbuff, rlen, pDataR) != 0)
+          {
+            FormTest.uhf_disconnect(FormUHF.deviceHandle);
+            FormUHF.deviceHandle = -1;
             return;
+          }
           int index4;
           // The second reply contributes 8 bytes from offset 12, then ")" and a zero byte. For
           // example, if pDataR[0] was 10 in the first reply, the bytes fill indexes 0 to 18.
@@ -249,7 +258,7 @@ namespace RFID_reader
 
     private void uiButton5_Click(object sender, EventArgs e)
     {
-      Button btnTest = new FormMain().btnTest;
+      Button btnTest = ((FormMain) this.ParentForm).btnTest;
       if (FormUHF.deviceHandle <= 0)
       {
         this.uiLabel2.Text = "Please connect Reader.";
