@@ -289,12 +289,20 @@ namespace RFID_reader
           this.uiButton5.FillColor = Color.Red;
           this.uiButton5.Text = "Stop Read Tag";
           btnTest.Text = "test1";
-          // A new background thread is started each time, so it doesn't keep the program open. It
-          // runs until IsInventorying is cleared, and Stop and Disconnect wait for it to end.
+          // A new thread is started each time. It runs until IsInventorying is cleared, and Stop,
+          // Disconnect and the closing of the form wait for it to end.
           this.inventoryThread = new Thread(new ThreadStart(this.InventoryThread));
-          this.inventoryThread.IsBackground = true;
           this.inventoryThread.Start();
         }
+      }
+    }
+
+    private void FormTest_HandleDestroyed(object sender, EventArgs e)
+    {
+      if (FormTest.IsInventorying)
+      {
+        FormTest.IsInventorying = false;
+        this.inventoryThread.Join();
       }
     }
 
@@ -450,6 +458,7 @@ namespace RFID_reader
       this.Name = nameof (FormTest);
       this.Text = nameof (FormTest);
       this.Load += new EventHandler(this.FormTest_Load);
+      this.HandleDestroyed += new EventHandler(this.FormTest_HandleDestroyed);
       this.panelReadMain.ResumeLayout(false);
       (this.uiPanel2).ResumeLayout(false);
       (this.uiPanel2).PerformLayout();

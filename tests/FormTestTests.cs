@@ -132,7 +132,7 @@ namespace RFID_reader.Tests
     }
 
     [Fact]
-    public void Disconnect_WhileReading_EndsTheLoop()
+    public void DisconnectOrClose_WhileReading_EndsTheLoop()
     {
       this.Connect("E2000001\n");
       this.Click("uiButton5");
@@ -151,6 +151,13 @@ namespace RFID_reader.Tests
       Thread.Sleep(300);
       Application.DoEvents();
       Assert.Equal(count, this.Cell(0, 2));
+
+      this.Click("uiButton5");
+      this.main.Dispose();
+      Assert.False(FormTest.IsInventorying);
+      reads = FormTest.gTagData[0].count;
+      Thread.Sleep(300);
+      Assert.Equal(reads, FormTest.gTagData[0].count);
     }
   }
 }
