@@ -21,15 +21,13 @@ namespace RFID_reader.Tests
 
     public void Dispose()
     {
-      // The inventory thread must end before the reader closes and the form goes.
-      FormTest.IsInventorying = false;
-      Thread.Sleep(300);
+      // Closing the form ends the inventory thread before the reader closes.
+      this.main.Dispose();
       File.WriteAllText(this.tags, "");
       if (FormUHF.deviceHandle > 0)
         FormTest.uhf_disconnect(FormUHF.deviceHandle);
       FormUHF.deviceHandle = -1;
       File.Delete(this.tags);
-      this.main.Dispose();
     }
 
     private Control Find(string name)
