@@ -174,57 +174,57 @@ namespace RFID_reader
           }
           if (FormTest.gTagCount > 0)
           {
-            int index1 = 0;
-            bool flag = false;
+            int offset = 0;
+            bool found = false;
             // Only tags stored before this batch are searched, so tags added during this batch are
             // not compared against later records in the same batch.
-            int gTagCount = FormTest.gTagCount;
-            for (int index2 = 0; index2 < tagCount[0]; ++index2)
+            int storedCount = FormTest.gTagCount;
+            for (int record = 0; record < tagCount[0]; ++record)
             {
               // Each tag record in pDataR is a length byte, a read-count byte, then the EPC bytes,
               // where the length byte is the EPC length plus one. For example, a length byte of 13
               // gives 12 EPC bytes and a 14-byte record, so the next record starts 14 bytes later.
-              int num1 = (int) pDataR[index1] - 1;
-              int num2;
-              int index3;
-              for (num2 = 0; num2 < gTagCount; ++num2)
+              int epcLength = (int) pDataR[offset] - 1;
+              int slot;
+              int byteIndex;
+              for (slot = 0; slot < storedCount; ++slot)
               {
-                for (index3 = 0; index3 < num1; ++index3)
+                for (byteIndex = 0; byteIndex < epcLength; ++byteIndex)
                 {
-                  if ((int) FormTest.gTagData[num2].EPC[index3] != (int) pDataR[index1 + 2 + index3])
+                  if ((int) FormTest.gTagData[slot].EPC[byteIndex] != (int) pDataR[offset + 2 + byteIndex])
                   {
-                    flag = false;
+                    found = false;
                     break;
                   }
                 }
-                // The inner loop ran to num1 without a break, so all num1 leading bytes match this
-                // stored EPC.
-                if (index3 == num1)
+                // The inner loop ran to epcLength without a break, so all epcLength leading bytes
+                // match this stored EPC.
+                if (byteIndex == epcLength)
                 {
-                  flag = true;
+                  found = true;
                   break;
                 }
               }
-              if (flag)
+              if (found)
               {
-                ref FormTest.TagData local = ref FormTest.gTagData[num2];
+                ref FormTest.TagData local = ref FormTest.gTagData[slot];
                 // The read-count byte from each record adds to the running total.
-                local.count = (int) local.count + (int) pDataR[index1 + 1];
-                index1 += num1 + 2;
+                local.count = (int) local.count + (int) pDataR[offset + 1];
+                offset += epcLength + 2;
                 // The list row index equals the gTagData slot, because rows are added in slot
                 // order and both are cleared together. The list is only changed on the form's thread.
-                this.BeginInvoke(new Action<int, string>((row, count) => this.listView1.Items[row].SubItems[2].Text = count), num2, FormTest.gTagData[num2].count.ToString());
+                this.BeginInvoke(new Action<int, string>((row, count) => this.listView1.Items[row].SubItems[2].Text = count), slot, FormTest.gTagData[slot].count.ToString());
               }
               else
               {
-                FormTest.gTagData[FormTest.gTagCount].count = (int) pDataR[index1 + 1];
-                for (int index4 = 0; index4 < num1; ++index4)
-                  FormTest.gTagData[FormTest.gTagCount].EPC[index4] = pDataR[index1 + 2 + index4];
-                index1 += num1 + 2;
+                FormTest.gTagData[FormTest.gTagCount].count = (int) pDataR[offset + 1];
+                for (int index = 0; index < epcLength; ++index)
+                  FormTest.gTagData[FormTest.gTagCount].EPC[index] = pDataR[offset + 2 + index];
+                offset += epcLength + 2;
                 this.BeginInvoke(new Func<ListViewItem, ListViewItem>(this.listView1.Items.Add), new ListViewItem(new string[3]
                 {
                   (FormTest.gTagCount + 1).ToString(),
-                  BitConverter.ToString(FormTest.gTagData[FormTest.gTagCount].EPC, 0, num1).Replace("-", ""),
+                  BitConverter.ToString(FormTest.gTagData[FormTest.gTagCount].EPC, 0, epcLength).Replace("-", ""),
                   FormTest.gTagData[FormTest.gTagCount].count.ToString()
                 }));
                 ++FormTest.gTagCount;
@@ -234,20 +234,20 @@ namespace RFID_reader
           else
           {
             // With an empty table, every record in this first batch is stored without a duplicate
-            // check, and the slot is index2 because gTagCount starts at 0.
-            int index1 = 0;
-            for (int index2 = 0; index2 < tagCount[0]; ++index2)
+            // check, and each record takes the slot of its own number, as gTagCount starts at 0.
+            int offset = 0;
+            for (int record = 0; record < tagCount[0]; ++record)
             {
-              int num = (int) pDataR[index1] - 1;
-              FormTest.gTagData[index2].count = (int) pDataR[index1 + 1];
-              for (int index3 = 0; index3 < num; ++index3)
-                FormTest.gTagData[index2].EPC[index3] = pDataR[index1 + 2 + index3];
-              index1 += num + 2;
+              int epcLength = (int) pDataR[offset] - 1;
+              FormTest.gTagData[record].count = (int) pDataR[offset + 1];
+              for (int byteIndex = 0; byteIndex < epcLength; ++byteIndex)
+                FormTest.gTagData[record].EPC[byteIndex] = pDataR[offset + 2 + byteIndex];
+              offset += epcLength + 2;
               this.BeginInvoke(new Func<ListViewItem, ListViewItem>(this.listView1.Items.Add), new ListViewItem(new string[3]
               {
-                (index2 + 1).ToString(),
-                BitConverter.ToString(FormTest.gTagData[index2].EPC, 0, num).Replace("-", ""),
-                FormTest.gTagData[index2].count.ToString()
+                (record + 1).ToString(),
+                BitConverter.ToString(FormTest.gTagData[record].EPC, 0, epcLength).Replace("-", ""),
+                FormTest.gTagData[record].count.ToString()
               }));
               ++FormTest.gTagCount;
             }
