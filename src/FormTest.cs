@@ -80,15 +80,13 @@ namespace RFID_reader
             FormUHF.deviceHandle = -1;
             return;
           }
-          int index1;
+          int length;
           // The first reply has pDataR[0] - 3 payload bytes starting at offset 4. A space and "("
           // are appended after them.
-          for (index1 = 0; index1 < (int) pDataR[0] - 3; ++index1)
-            FormUHF.readerVer[index1] = pDataR[4 + index1];
-          FormUHF.readerVer[index1] = (byte) 32;
-          int index2 = index1 + 1;
-          FormUHF.readerVer[index2] = (byte) 40;
-          int index3 = index2 + 1;
+          for (length = 0; length < (int) pDataR[0] - 3; ++length)
+            FormUHF.readerVer[length] = pDataR[4 + length];
+          FormUHF.readerVer[length++] = (byte) 32;
+          FormUHF.readerVer[length++] = (byte) 40;
           sbuff[0] = (byte) 2;
           sbuff[1] = (byte) 2;
           sbuff[2] = (byte) 164;
@@ -98,13 +96,13 @@ namespace RFID_reader
             FormUHF.deviceHandle = -1;
             return;
           }
-          int index4;
+          int index;
           // The second reply contributes 8 bytes from offset 12, then ")" and a zero byte. For
           // example, if pDataR[0] was 10 in the first reply, the bytes fill indexes 0 to 18.
-          for (index4 = 0; index4 < 8; ++index4)
-            FormUHF.readerVer[index3 + index4] = pDataR[12 + index4];
-          FormUHF.readerVer[index3 + index4] = (byte) 41;
-          FormUHF.readerVer[index3 + index4 + 1] = (byte) 0;
+          for (index = 0; index < 8; ++index)
+            FormUHF.readerVer[length + index] = pDataR[12 + index];
+          FormUHF.readerVer[length + index] = (byte) 41;
+          FormUHF.readerVer[length + index + 1] = (byte) 0;
           this.label1.Text = "Connected : " + Encoding.Default.GetString(FormUHF.readerVer);
           this.label1.ForeColor = Color.Green;
           this.FormTestBtn.Text = "Disconnect";
