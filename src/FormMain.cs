@@ -22,7 +22,7 @@ namespace RFID_reader
       {
         this.formTest = new FormTest();
         this.formTest.TopLevel = false;
-        this.panelMain.Controls.Add((Control) this.formTest);
+        this.panelMain.Controls.Add(this.formTest);
       }
       this.formTest.Show();
     }
@@ -63,7 +63,7 @@ namespace RFID_reader
     }
 
     private FormTest formTest;
-    private System.ComponentModel.IContainer components = (System.ComponentModel.IContainer) null;
+    private System.ComponentModel.IContainer components = null;
     public Button btnTest;
     private Panel panelMain;
   }

@@ -16,7 +16,7 @@ namespace RFID_reader
 
     private void FormTest_Load(object sender, EventArgs e)
     {
-      this.uiComboBox1.Items.Add((object) "USB");
+      this.uiComboBox1.Items.Add("USB");
       this.uiComboBox1.SelectedIndex = 0;
       // The state comes from the static handle, so a connection made earlier still shows when the
       // form loads.
@@ -58,7 +58,7 @@ namespace RFID_reader
     {
       if (!this.btn_Flag)
       {
-        FormUHF.deviceHandle = FormTest.uhf_connect((short) 100, 115200);
+        FormUHF.deviceHandle = FormTest.uhf_connect(100, 115200);
         if (FormUHF.deviceHandle <= 0)
         {
           this.label1.Text = "No Device Connected";
@@ -71,10 +71,10 @@ namespace RFID_reader
         {
           byte[] pDataR = new byte[64];
           byte[] rlen = new byte[2];
-          byte[] sbuff = new byte[3]{ (byte) 2, (byte) 2, (byte) 161 };
+          byte[] sbuff = new byte[3]{ 2, 2, 161 };
           // A nonzero status closes the reader again and ends the handler before the label and
           // button are updated.
-          if (FormTest.uhf_commandlink(FormUHF.deviceHandle, (byte) 3, sbuff, rlen, pDataR) != 0)
+          if (FormTest.uhf_commandlink(FormUHF.deviceHandle, 3, sbuff, rlen, pDataR) != 0)
           {
             FormTest.uhf_disconnect(FormUHF.deviceHandle);
             FormUHF.deviceHandle = -1;
@@ -83,14 +83,14 @@ namespace RFID_reader
           int length;
           // The first reply has pDataR[0] - 3 payload bytes starting at offset 4. A space and "("
           // are appended after them.
-          for (length = 0; length < (int) pDataR[0] - 3; ++length)
+          for (length = 0; length < pDataR[0] - 3; ++length)
             FormUHF.readerVer[length] = pDataR[4 + length];
-          FormUHF.readerVer[length++] = (byte) 32;
-          FormUHF.readerVer[length++] = (byte) 40;
-          sbuff[0] = (byte) 2;
-          sbuff[1] = (byte) 2;
-          sbuff[2] = (byte) 164;
-          if (FormTest.uhf_commandlink(FormUHF.deviceHandle, (byte) 3, sbuff, rlen, pDataR) != 0)
+          FormUHF.readerVer[length++] = 32;
+          FormUHF.readerVer[length++] = 40;
+          sbuff[0] = 2;
+          sbuff[1] = 2;
+          sbuff[2] = 164;
+          if (FormTest.uhf_commandlink(FormUHF.deviceHandle, 3, sbuff, rlen, pDataR) != 0)
           {
             FormTest.uhf_disconnect(FormUHF.deviceHandle);
             FormUHF.deviceHandle = -1;
@@ -101,8 +101,8 @@ namespace RFID_reader
           // example, if pDataR[0] was 10 in the first reply, the bytes fill indexes 0 to 18.
           for (index = 0; index < 8; ++index)
             FormUHF.readerVer[length + index] = pDataR[12 + index];
-          FormUHF.readerVer[length + index] = (byte) 41;
-          FormUHF.readerVer[length + index + 1] = (byte) 0;
+          FormUHF.readerVer[length + index] = 41;
+          FormUHF.readerVer[length + index + 1] = 0;
           this.label1.Text = "Connected : " + Encoding.Default.GetString(FormUHF.readerVer);
           this.label1.ForeColor = Color.Green;
           this.FormTestBtn.Text = "Disconnect";
@@ -182,14 +182,14 @@ namespace RFID_reader
               // Each tag record in pDataR is a length byte, a read-count byte, then the EPC bytes,
               // where the length byte is the EPC length plus one. For example, a length byte of 13
               // gives 12 EPC bytes and a 14-byte record, so the next record starts 14 bytes later.
-              int epcLength = (int) pDataR[offset] - 1;
+              int epcLength = pDataR[offset] - 1;
               int slot;
               int byteIndex;
               for (slot = 0; slot < storedCount; ++slot)
               {
                 for (byteIndex = 0; byteIndex < epcLength; ++byteIndex)
                 {
-                  if ((int) FormTest.gTagData[slot].EPC[byteIndex] != (int) pDataR[offset + 2 + byteIndex])
+                  if (FormTest.gTagData[slot].EPC[byteIndex] != pDataR[offset + 2 + byteIndex])
                   {
                     found = false;
                     break;
@@ -205,9 +205,8 @@ namespace RFID_reader
               }
               if (found)
               {
-                ref FormTest.TagData local = ref FormTest.gTagData[slot];
                 // The read-count byte from each record adds to the running total.
-                local.count = (int) local.count + (int) pDataR[offset + 1];
+                FormTest.gTagData[slot].count += pDataR[offset + 1];
                 offset += epcLength + 2;
                 // The list row index equals the gTagData slot, because rows are added in slot
                 // order and both are cleared together. The list is only changed on the form's thread.
@@ -215,7 +214,7 @@ namespace RFID_reader
               }
               else
               {
-                FormTest.gTagData[FormTest.gTagCount].count = (int) pDataR[offset + 1];
+                FormTest.gTagData[FormTest.gTagCount].count = pDataR[offset + 1];
                 for (int index = 0; index < epcLength; ++index)
                   FormTest.gTagData[FormTest.gTagCount].EPC[index] = pDataR[offset + 2 + index];
                 offset += epcLength + 2;
@@ -236,8 +235,8 @@ namespace RFID_reader
             int offset = 0;
             for (int record = 0; record < tagCount[0]; ++record)
             {
-              int epcLength = (int) pDataR[offset] - 1;
-              FormTest.gTagData[record].count = (int) pDataR[offset + 1];
+              int epcLength = pDataR[offset] - 1;
+              FormTest.gTagData[record].count = pDataR[offset + 1];
               for (int byteIndex = 0; byteIndex < epcLength; ++byteIndex)
                 FormTest.gTagData[record].EPC[byteIndex] = pDataR[offset + 2 + byteIndex];
               offset += epcLength + 2;
@@ -496,7 +495,7 @@ namespace RFID_reader
     public static int gTagCount = 0;
     private bool btn_Flag;
     private Thread inventoryThread;
-    private System.ComponentModel.IContainer components = (System.ComponentModel.IContainer) null;
+    private System.ComponentModel.IContainer components = null;
     private Panel panelReadMain;
     private Sunny.UI.UIPanel uiPanel2;
     private Sunny.UI.UIButton uiButton5;

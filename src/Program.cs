@@ -10,7 +10,7 @@ namespace RFID_reader
     {
       Application.EnableVisualStyles();
       Application.SetCompatibleTextRenderingDefault(false);
-      Application.Run((Form) new FormMain());
+      Application.Run(new FormMain());
     }
   }
 }
