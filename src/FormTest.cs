@@ -237,8 +237,8 @@ namespace RFID_reader
             {
               int epcLength = pDataR[offset] - 1;
               FormTest.gTagData[record].count = pDataR[offset + 1];
-              for (int byteIndex = 0; byteIndex < epcLength; ++byteIndex)
-                FormTest.gTagData[record].EPC[byteIndex] = pDataR[offset + 2 + byteIndex];
+              for (int index = 0; index < epcLength; ++index)
+                FormTest.gTagData[record].EPC[index] = pDataR[offset + 2 + index];
               offset += epcLength + 2;
               this.BeginInvoke(new Func<ListViewItem, ListViewItem>(this.listView1.Items.Add), new ListViewItem(new string[3]
               {
